@@ -17,9 +17,9 @@ namespace FitchnealServer
         /// </summary>
         public Board(Board inBoard)
         {
-            for (int i = 0; i < 9; i++)
+            for (int i = 0; i < Board.SIZE; i++)
             {
-                for (int j = 0; j < 9; j++)
+                for (int j = 0; j < Board.SIZE; j++)
                 {
                     board[i,j] = inBoard.board[i,j];
                 }
@@ -28,9 +28,9 @@ namespace FitchnealServer
 
         public void initialize()
         {
-            for (int i = 0; i < 9; i++)
+            for (int i = 0; i < Board.SIZE; i++)
             {
-                for (int j = 0; j < 9; j++)
+                for (int j = 0; j < Board.SIZE; j++)
                 {
                     board[i,j] = Board.EMPTY;
                 }
@@ -307,9 +307,9 @@ namespace FitchnealServer
         public int numAttackerPieces()
         {
             int count = 0;
-            for (int i = 0; i < 9; i++)
+            for (int i = 0; i < Board.SIZE; i++)
             {
-                for (int j = 0; j < 9; j++)
+                for (int j = 0; j < Board.SIZE; j++)
                 {
                     if (board[i,j] == Board.ATTACKER)
                     {
@@ -330,9 +330,9 @@ namespace FitchnealServer
         public int numDefenderPieces()
         {
             int count = 0;
-            for (int i = 0; i < 9; i++)
+            for (int i = 0; i < Board.SIZE; i++)
             {
-                for (int j = 0; j < 9; j++)
+                for (int j = 0; j < Board.SIZE; j++)
                 {
                     if (board[i,j] == Board.DEFENDER)
                     {
