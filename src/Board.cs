@@ -35,7 +35,7 @@ namespace FitchnealServer
                     board[i,j] = Board.EMPTY;
                 }
             }
-            // 12 attackers: 4 corners, the 4 squares next in from each side's middle, and 3 on
+            // 20 attackers: 4 corners, the 4 squares next in from each side's middle, and 3 on
             // each edge middle. numAttackerCaptured relies on the 20 total that counts from this
             // layout.
             board[0,0] = Board.ATTACKER;
