@@ -27,8 +27,7 @@ namespace FitchnealServer
 
         private string getIP()
         {
-            string host = "";
-            host = Dns.GetHostName();
+            string host = Dns.GetHostName();
             string ips = "";
             IPHostEntry hostEntry = Dns.GetHostEntry(host);
             IPAddress[] addresses = hostEntry.AddressList;
@@ -47,7 +46,7 @@ namespace FitchnealServer
         private void GetPlayers_Shown(object sender, EventArgs e)
         {
             lblIPAddress.Text = "My IP Address(es): " + getIP();
-            byte[] bytes = new byte[1024];
+            byte[] bytes;
             if (whichMode == 0 || whichMode == 2)
             {
                 lblWaiting.Text = "Waiting for the attacker to connect to port 8112.";
@@ -57,8 +56,7 @@ namespace FitchnealServer
                 controller.sockAttacker = controller.mainSocket.Accept();
                 // Each client learns its side from this single line of text, ended by CRLF, sent
                 // as soon as it connects.
-                String attackes = "attacker\r\n";
-                bytes = Encoding.ASCII.GetBytes(attackes);
+                bytes = Encoding.ASCII.GetBytes("attacker\r\n");
                 controller.sockAttacker.Send(bytes, bytes.Length, SocketFlags.None);
                 lblWaiting.Text = "Connection established with attacking player.";
             }
@@ -69,8 +67,7 @@ namespace FitchnealServer
                 // Uses the same listening socket as the attacker, so the first client accepted in
                 // mode 2 is always the attacker.
                 controller.sockDefender = controller.mainSocket.Accept();
-                String defender = "defender\r\n";
-                bytes = Encoding.ASCII.GetBytes(defender);
+                bytes = Encoding.ASCII.GetBytes("defender\r\n");
                 controller.sockDefender.Send(bytes, bytes.Length, SocketFlags.None);
             }
             // The form closes once every needed player is connected and told its side. The
